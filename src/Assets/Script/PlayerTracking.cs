@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PlayerTracking : MonoBehaviour {
+	
+	public StickPlayer player;
+	
+	// Update is called once per frame
+	void Update () {
+		gameObject.transform.position = player.gameObject.transform.position;
+	}
+}

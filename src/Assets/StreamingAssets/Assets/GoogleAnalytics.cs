@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class GoogleAnalytics : MonoBehaviour {
+
+	// カテゴリ
+	public const string CATEGORY_APP = "アプリ";
+
+	
+	// カテゴリ：ACTIVE
+	public const string CATEGORY_EVENT = "アクティブ";
+
+	// ACTIVE：アクション
+	public const string ACTION_BEHAVIOR = "動作";
+	public const string ACITON_BUTTON 	= "ボタン";
+	public const string ACITON_SCORE 	= "スコア";
+
+	// ACTIVE：ラベル
+	public const string LABEL_START_UP 			= "起動";
+	public const string LABEL_RETRY_PAUSE 		= "リトライ（ポーズ）";
+	public const string LABEL_RETRY_GAMEOVER 	= "リトライ（ゲームオーバー）";
+	public const string LABEL_WORLD_RANKING 	= "ワールドランキング";
+	public const string LABEL_HELP				= "ヘルプ";
+	public const string LABEL_MAIN_GAME = "メインゲーム";
+}
