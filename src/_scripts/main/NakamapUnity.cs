@@ -143,6 +143,7 @@ public class NakamapUnity
 
     public static void NakamapOpenRankingEntries(string ranking_id, float origin_x, float origin_y, ArrowDirection direction)
     {
+        NakamapOpenRankingEntries(ranking_id);
     }
 
     public static bool NakamapIsReady()

@@ -137,7 +137,7 @@ void ClickSendScoreSendBt()
 
         if (NakamapUnity.NakamapIsReady())
         {
-          NakamapUnity.NakamapSendRanking(this.name, "NakamapSendRankingCallback", "id", "ChalkDash", (int)result.total_float, false);
+          NakamapUnity.NakamapSendRanking(this.name, "NakamapSendRankingCallback", "id", "ChalkCart", (int)result.total_float, false);
         }
       }
     }
@@ -146,7 +146,7 @@ void ClickSendScoreSendBt()
       activity.Call("CallSendScore", 228, "　" + inputNameStr, (int)result.total_float);
       if (NakamapUnity.NakamapIsReady())
       {
-        NakamapUnity.NakamapSendRanking(this.name, "NakamapSendRankingCallback", "id", "ChalkDash", (int)result.total_float, false);
+        NakamapUnity.NakamapSendRanking(this.name, "NakamapSendRankingCallback", "id", "ChalkCart", (int)result.total_float, false);
       }
     }
 

@@ -5,7 +5,7 @@ public class Tips : MonoBehaviour {
  private Bezier myBezier;
  private float t;
 
- private int TipsNum = 12;
+ private int TipsNum = 13;
 
  public GameObject TipsPosition;
 

@@ -24,7 +24,7 @@ public class LobiAccountVerification : MonoBehaviour {
 
 		if (NakamapUnity.NakamapIsReady ()) {
 			if(ScoreSendFlg == true) {
-				NakamapUnity.NakamapSendRanking (name, "NakamapSendRankingCallback", "id", "ChalkDash", SendScore, false);
+				NakamapUnity.NakamapSendRanking (name, "NakamapSendRankingCallback", "id", "ChalkCart", SendScore, false);
 			}
 		} else {
 			gameObject.SetActive(false);

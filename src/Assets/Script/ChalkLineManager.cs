@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ChalkLineManager : MonoBehaviour {
+	public LineGauge line_gauge; //チョークのゲージ
+}
