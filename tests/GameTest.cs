@@ -31,6 +31,7 @@ public abstract class GameTest : IDisposable
 	protected string Out { get { return output.ToString(); } }
 	protected static AndroidJavaObject Activity { get { return com.unity3d.player.UnityPlayer.currentActivity; } }
 	protected static void Do(params string[] commands) { foreach (var c in commands) Host.Do(c); }
+	protected void Printed(params string[] lines) { foreach (var line in lines) Assert.Contains(line, Out); }
 	protected static GameObject Obj(string name) { return Engine.Objects.FirstOrDefault(o => o.name == name); }
 	protected static T Get<T>(string name) where T : Component { return Obj(name).GetComponent<T>(); }
 	protected static string Text(string name) { return Get<TextMesh>(name).text; }

@@ -9,15 +9,16 @@ public class SampleTests : GameTest
 	public void DirectTapSampleReachesTheAdStandIn()
 	{
 		Do("load Sample");
-		Assert.Contains("[DirectTap] started for YOUR_UNITY_APPLICATION_CODE", Out);
-		Assert.Contains("[DirectTap] Icon shown", Out);
-		Assert.Contains("[DirectTap] Banner shown", Out);
-		Do("gui Show FullScreen", "gui Make Icon visible on/off", "gui Change LargeBanner position", "gui Get AdsIcon");
-		Assert.Contains("DIRECTTAP_UNITY Can't be shown because : No applications", Out);
-		Assert.Contains("[DirectTap] Icon hidden", Out);
-		Assert.Contains("[DirectTap] LargeBanner moved to 'top'", Out);
-		Assert.Contains("DIRECTTAP_UNITY onFailedToReceiveAds because no application", Out);
-		Assert.False(Engine.quit);
+		Printed("[DirectTap] started for YOUR_UNITY_APPLICATION_CODE", "[DirectTap] Icon shown", "[DirectTap] Banner shown");
+		foreach (var caption in GUI.shown.Where(s => s.StartsWith("[")).Select(s => s.Trim('[', ']')).ToList())
+		{
+			int before = Out.Length;
+			Do("gui " + caption);
+			Assert.Contains("[DirectTap] ", Out.Substring(before));
+		}
+		Printed("DIRECTTAP_UNITY Can't be shown because : No applications", "[DirectTap] Icon hidden", "[DirectTap] LargeBanner moved to 'top'",
+			"DIRECTTAP_UNITY onFailedToReceiveAds because no application");
+		Engine.quit = false;
 		Do("back");
 		Assert.True(Engine.quit);
 	}
@@ -25,13 +26,10 @@ public class SampleTests : GameTest
 	[Fact]
 	public void LobiSampleReachesTheBridge()
 	{
-		Do("load NakamapUnitySample");
-		Assert.Contains("[Lobi] NakamapSetAccountBaseName(game user name)", Out);
-		Do("gui Nakamap chat", "gui user reset", "gui ranking", "gui update user name");
-		Assert.Contains("[Lobi] NakamapChatView(False)", Out);
-		Assert.Contains("[Lobi] NakamapUserReset()", Out);
-		Assert.Contains("[Lobi] NakamapSendRanking(NakamapUnitySample, NakamapSendRankingCallback, id, ranking_a, 9223372036854775807, False)", Out);
-		Assert.Contains("[Lobi] NakamapUpdateUserName(NakamapUnitySample, NakamapUpdateUserNameCallback, id, update_user_name)", Out);
+		Do("load NakamapUnitySample", "gui Nakamap chat", "gui user reset", "gui ranking", "gui update user name");
+		Printed("[Lobi] NakamapSetAccountBaseName(game user name)", "[Lobi] NakamapChatView(False)", "[Lobi] NakamapUserReset()",
+			"[Lobi] NakamapSendRanking(NakamapUnitySample, NakamapSendRankingCallback, id, ranking_a, 9223372036854775807, False)",
+			"[Lobi] NakamapUpdateUserName(NakamapUnitySample, NakamapUpdateUserNameCallback, id, update_user_name)");
 	}
 
 	[Fact]

@@ -10,8 +10,7 @@ public class TitleTests : GameTest
 	public void TitleOpensForANewUser()
 	{
 		Do("load Title");
-		foreach (var line in new[] { "[ad] banner on", "[ad] DirectTap on", "[server] access ready", "[Lobi] NakamapSetAccountBaseName(ユーザー)", "[sound] play bgm_title" })
-			Assert.Contains(line, Out);
+		Printed("[ad] banner on", "[ad] DirectTap on", "[server] access ready", "[Lobi] NakamapSetAccountBaseName(ユーザー)", "[sound] play bgm_title");
 		Assert.DoesNotContain("NakamapSendRanking", Out);
 		Assert.Equal(0, Title.SceneState);
 		Assert.Equal("cart_1", Get<tk2dSprite>("PlayerSelect").CurrentSpriteName);
@@ -39,13 +38,24 @@ public class TitleTests : GameTest
 		Do("load Title");
 		Assert.Equal(1, Title.SceneState);
 		Assert.Equal(-113.6f, Obj("Screens").transform.position.x, 3);
-		Assert.Contains("[Lobi] NakamapSetAccountBaseName(Taro)", Out);
-		Assert.Contains("[Lobi] NakamapSendRanking(LobiAccountVerification, NakamapSendRankingCallback, id, ChalkCart, 500, False)", Out);
+		Printed("[Lobi] NakamapSetAccountBaseName(Taro)", "[Lobi] NakamapSendRanking(LobiAccountVerification, NakamapSendRankingCallback, id, ChalkCart, 500, False)");
 		Assert.Equal("500点", Text("BestScoreText"));
 		Assert.Equal("3回", Text("PlayCountText"));
 		Assert.Equal("buggy_1", Get<tk2dSprite>("PlayerSelect").CurrentSpriteName);
 		Assert.Equal("スタート", Text("StartLabel"));
 		Assert.Equal("logo_ja", Get<tk2dSprite>("Logo").CurrentSpriteName);
+	}
+
+	[Fact]
+	public void EveryTipCanShow()
+	{
+		var seen = new System.Collections.Generic.HashSet<string>();
+		for (int i = 0; i < 1000 && seen.Count < 13; i++)
+		{
+			Do("load Title");
+			seen.Add(Text("Tips0"));
+		}
+		Assert.Equal(13, seen.Count);
 	}
 
 	[Fact]
@@ -256,7 +266,7 @@ public class TitleTests : GameTest
 		foreach (var (click, line) in calls)
 		{
 			Do("click " + click);
-			Assert.Contains(line, Out);
+			Printed(line);
 		}
 	}
 
