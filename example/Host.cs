@@ -35,7 +35,7 @@ public static class Host
 		foreach (var o in Engine.Objects.Where(o => o.activeInHierarchy))
 		{
 			if (camera != null && Math.Abs(o.transform.position.x - camera.transform.position.x) > 56.8f) continue;
-			if (o.GetComponent<Renderer>() != null && !o.GetComponent<Renderer>().enabled) continue;
+			if (o.GetComponent<Renderer>()?.enabled == false) continue;
 			string shown = o.GetComponent<TextMesh>()?.text ?? o.GetComponent<tk2dTextMesh>()?.shown
 				?? o.GetComponent<tk2dSpriteAnimator>()?.playing ?? o.GetComponent<tk2dSprite>()?.CurrentSpriteName;
 			if (!string.IsNullOrEmpty(shown)) screen.Append(o.name + ": " + shown + "\n");

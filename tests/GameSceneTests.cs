@@ -59,7 +59,7 @@ public class GameSceneTests : GameTest
 		Do("hit SpeedUp");
 		Assert.True(Get<Rigidbody>("Player").velocity.x > speed);
 		Assert.True(Player.InvincibleEffect.isPlaying);
-		foreach (var sound in new[] { "se_star", "se_star_big", "se_chalk", "se_magnet", "se_speedup" }) Assert.Contains("[sound] " + sound + "\n", Out);
+		Printed("[sound] se_star\n", "[sound] se_star_big\n", "[sound] se_chalk\n", "[sound] se_magnet\n", "[sound] se_speedup\n");
 
 		Do("hit Cannon");
 		Assert.True(Player.CannonFlg);
@@ -68,7 +68,7 @@ public class GameSceneTests : GameTest
 		Do("frames 60");
 		Assert.False(Player.CannonFlg || Obj("CannonInfo").activeSelf);
 		Assert.Equal(40 * Obj("Cannon").transform.right.x, Get<Rigidbody>("Player").velocity.x, 1);
-		Assert.Contains("[sound] se_cannon_shot", Out);
+		Printed("[sound] se_cannon_shot");
 		Do("frames 100", "hit Needle");
 		Assert.False(Obj("Player").activeSelf);
 	}
@@ -99,7 +99,7 @@ public class GameSceneTests : GameTest
 		Assert.False(Obj("Player").activeSelf);
 		Assert.NotNull(Obj("DeadAnime(Clone)"));
 		Assert.Equal("GAME OVER", Text("GameOverMessage"));
-		Assert.Contains("[sound] se_gameover", Out);
+		Printed("[sound] se_gameover");
 		Assert.Equal("1", PlayerPrefs.GetString("PlayCount"));
 		Assert.Equal(Player.distance_max, PlayerPrefs.GetFloat("LongestRecord"), 3);
 		Assert.True(Player.distance_max > 0);
@@ -115,16 +115,16 @@ public class GameSceneTests : GameTest
 		int total = (int)(Player.max_speed * 10 + (int)Player.distance_max + 10);
 		Assert.Equal(new[] { Player.max_speed + "km/h", (int)Player.distance_max / 10 + "m", "10pt", total + "pt" },
 			new[] { Text("TopSpeed"), Text("ResultDistance"), Text("Stars"), Text("Total") });
-		Assert.Contains("[sound] se_score", Out);
+		Printed("[sound] se_score");
 		Do("click ClickShare");
-		Assert.Contains("[share] Chalk Cart: " + total, Out);
+		Printed("[share] Chalk Cart: " + total);
 
 		foreach (var (click, scene, state) in new[] { ("ClickRetryBt", "GameScene", -1), ("ClickStageBt", "Title", 1), ("ClickTitleBt", "Title", 0) })
 		{
 			PlayToResult();
 			Do("click " + click, "frames 30");
 			Assert.Equal(scene, Engine.scene);
-			Assert.Equal(state, state < 0 ? -1 : Get<TitleBase>("TitleBase").SceneState);
+			if (state >= 0) Assert.Equal(state, Get<TitleBase>("TitleBase").SceneState);
 			Assert.False(Obj("Result")?.activeSelf ?? false);
 		}
 	}
@@ -158,13 +158,14 @@ public class GameSceneTests : GameTest
 	public void SendScoreSendsTheNameAndTotalToTheServer()
 	{
 		PlayerPrefs.SetString("SaveName", "Hana");
+		Do("load Title");
 		PlayToResult("hit BigStar");
 		int total = (int)Result.total_float;
 		Do("click ClickSendScoreBt");
 		Assert.Equal(total + "pt", Text("SendTotal"));
 		Assert.Contains("[Hana_]", Host.Show());
 		Do("type Taro Yamada", "click ClickSendScoreSendBt");
-		Assert.Contains("[Lobi] NakamapSendRanking(SendScore, NakamapSendRankingCallback, id, ChalkCart, " + total + ", False)", Out);
+		Printed("[Lobi] NakamapSendRanking(SendScore, NakamapSendRankingCallback, id, ChalkCart, " + total + ", False)");
 		Assert.Equal("Taro Yam", PlayerPrefs.GetString("SaveName"));
 		Assert.False(Obj("SendScoreBt").activeSelf);
 		Activity.Call("CallStartRanking", 228);

@@ -160,7 +160,7 @@ public class TitleTests : GameTest
 		Activity.Call("CallSendScore", 228, "　Hanako", 300);
 		Activity.Call("CallSendScore", 228, "　Taro", 900);
 		Do("load Title", "click ClickGoWorldRankingScene", "frames 10");
-		Assert.Contains("[analytics] アクティブ / ボタン / ワールドランキング / 1", Out);
+		Printed("[analytics] アクティブ / ボタン / ワールドランキング / 1");
 		Assert.Equal(new[] { "1st", "　Taro", "900pt" }, new[] { Text("WorldRank1 num"), Text("WorldRank1 name"), Text("WorldRank1 score") });
 		Assert.Equal(new[] { "2nd", "　Hanako", "300pt" }, new[] { Text("WorldRank2 num"), Text("WorldRank2 name"), Text("WorldRank2 score") });
 		Assert.True(Obj("WorldRank1 texts").activeSelf);
@@ -195,7 +195,7 @@ public class TitleTests : GameTest
 		var hand = Obj("HelpHand");
 		var place = hand.transform.position;
 		Do("click ClickGoHelpScene", "frames 10");
-		Assert.Contains("[analytics] アクティブ / ボタン / ヘルプ / 1", Out);
+		Printed("[analytics] アクティブ / ボタン / ヘルプ / 1");
 		foreach (int page in new[] { 2, 3, 1 })
 		{
 			Do("click ClickNextPage");
