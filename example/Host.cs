@@ -53,10 +53,10 @@ public static class Host
 		else target.SendMessage(message);
 	}
 
-	// The player touches the object with that tag: a trigger, or a solid contact.
+	// The player touches the object with that tag: a trigger, or a solid contact. Nothing touches the NoHit layer.
 	static void Hit(string tag)
 	{
-		var player = Engine.Objects.FirstOrDefault(o => o.tag == "Player" && o.activeInHierarchy);
+		var player = Engine.Objects.FirstOrDefault(o => o.tag == "Player" && o.activeInHierarchy && o.layer != LayerMask.NameToLayer("NoHit"));
 		var other = Engine.Objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
 		if (player == null || other == null) { Console.WriteLine("nothing to hit"); return; }
 		var collider = other.GetComponent<Collider>();

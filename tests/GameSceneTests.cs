@@ -65,6 +65,9 @@ public class GameSceneTests : GameTest
 		Assert.True(Player.CannonFlg);
 		Assert.False(Get<Renderer>("Player").enabled);
 		Assert.True(Obj("CannonInfo").activeSelf);
+		Do("hit Needle");
+		Printed("nothing to hit");
+		Assert.True(Player.CannonFlg);
 		Do("frames 60");
 		Assert.False(Player.CannonFlg || Obj("CannonInfo").activeSelf);
 		Assert.Equal(40 * Obj("Cannon").transform.right.x, Get<Rigidbody>("Player").velocity.x, 1);

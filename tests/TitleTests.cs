@@ -194,12 +194,14 @@ public class TitleTests : GameTest
 		Do("load Title");
 		var hand = Obj("HelpHand");
 		var place = hand.transform.position;
-		Do("click ClickGoHelpScene", "frames 10");
+		Do("click ClickGoHelpScene", "frames 30");
 		Printed("[analytics] アクティブ / ボタン / ヘルプ / 1");
+		Assert.Contains("HelpHand: hand", Host.Show());
 		foreach (int page in new[] { 2, 3, 1 })
 		{
 			Do("click ClickNextPage");
 			for (int i = 1; i <= 3; i++) Assert.Equal(i == page, Obj("HelpPage" + i).activeSelf);
+			Assert.Equal(page == 1, Host.Show().Contains("HelpHand: hand"));
 		}
 		Assert.Equal(place.x, hand.transform.position.x, 3);
 		Do("back", "frames 10");
