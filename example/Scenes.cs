@@ -99,8 +99,8 @@ public static class Scenes
 		help.title_base = title;
 		help.help_page_all = Obj("HelpPages", helpScreen);
 		help.help_page = Enumerable.Range(1, 3).Select(n => Sprite("HelpPage" + n, help.help_page_all, 0, 0, "help_" + n).gameObject).ToArray();
-		// HelpHand holds the world position it has as the title opens: where the help screen shows it.
-		Sprite("HelpHand", help.help_page[0], 113.6f + 10, -10, "hand").gameObject.AddComponent<HelpHand>();
+		// HelpHand holds the world position it has as the title opens: where the help screen shows it, (10, -10).
+		Sprite("HelpHand", help.help_page[0], 10 - helpScreen.transform.localPosition.x, -10, "hand").gameObject.AddComponent<HelpHand>();
 
 		var series = Obj("SeriesAppScreen", screens, -227.2f, 0);
 		Label("SeriesAppTitle", series, 0, 25, "シリーズアプリ", "Series apps");
