@@ -13,9 +13,9 @@ public static class Host
 		switch (words[0])
 		{
 			case "show": Console.WriteLine(Show()); return;
-			case "frames": for (int i = int.Parse(arg); i > 0 && !Engine.quit; i--) Engine.Frame(); return;
+			case "frames": if (!int.TryParse(arg, out int n)) goto default; for (int i = n; i > 0 && !Engine.quit; i--) Engine.Frame(); return;
 			case "click": Click(arg); break;
-			case "back": Engine.back = true; break;
+			case "back": Engine.back = true; Engine.Frame(); if (Engine.quit) return; break; // its frame, then the next fixed step
 			case "tap": Engine.touch = true; break;
 			case "gui": Engine.press = arg; break;
 			case "type": Engine.typed = arg; break;

@@ -14,6 +14,8 @@ public class GameSceneTests : GameTest
 		Assert.Equal(123, Obj("LongestFlag").transform.position.x);
 		Assert.Equal("Touch to start.", Text("TouchNext"));
 		var waiting = PlayerAt;
+		Do("frames", "frames x");
+		Printed("commands: show, frames N");
 		Do("frames 10");
 		Assert.Equal(waiting.y, PlayerAt.y);
 

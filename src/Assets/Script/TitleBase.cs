@@ -33,6 +33,9 @@ public class TitleBase : MonoBehaviour {
 	// ---------- ロード用 ----------- //
 	private bool load_flg;
 
+	// ---------- 戻るボタン用 ----------- //
+	private bool back_flg;
+
 	// ---------- ホワイトモードボタン 用 ----------- //
 	public GameObject WhiteModeBt;
 
@@ -91,8 +94,14 @@ public class TitleBase : MonoBehaviour {
 		}
 	}
 	
+	// 戻るボタンは毎フレーム見て、次のFixedUpdateで処理する
+	void Update () {
+		if (Input.GetKeyUp(KeyCode.Escape)) back_flg = true;
+	}
+
 	void FixedUpdate () {
-		if (Input.GetKeyUp(KeyCode.Escape)) {
+		if (back_flg) {
+			back_flg = false;
 			if(!load_flg){
 				if(SceneState == SCENE_TITLE){
 					PlayerPrefs.SetInt("StartTitle", 0);
@@ -289,10 +298,14 @@ public class TitleBase : MonoBehaviour {
 
 	// EXダイアログ「はい」ボタン
 	private void ClickExOk(){
+		// 広告終了
+		AdManager.instance.SetFelloState(false);
 		fade.StartFade("GameScene");
+		load_flg = true;
 		if(Application.platform == RuntimePlatform.Android){   
 			//広告終了
 			AdManager.instance.ShowAdBanner (false);
+			AdManager.instance.SetDirectTap(false, 50, 4, "'horizontal'", "'bottom'");
 		}
 		// SE
 		sound_manager.PlayOneShot(SoundManager.SE_PUSH);

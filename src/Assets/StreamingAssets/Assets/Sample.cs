@@ -76,11 +76,11 @@ public class Sample : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Awake is called when the script instance is being loaded.
+	/// This function is called when the object becomes enabled and active.
 	/// </summary>
-	void Awake()
+	void OnEnable()
 	{
-		writeLog("Awake");
+		writeLog("OnEnable");
 		DirectTapPluginAndroid.onStartWaiting += DirectTapOnStartWaiting;
 		DirectTapPluginAndroid.onShow += DirectTapOnShow;
 		DirectTapPluginAndroid.onShowNotPossible += DirectTapOnShowNotPossible;
@@ -100,6 +100,7 @@ public class Sample : MonoBehaviour
 		DirectTapPluginAndroid.onShow -= DirectTapOnShow;
 		DirectTapPluginAndroid.onShowNotPossible -= DirectTapOnShowNotPossible;
 		DirectTapPluginAndroid.onDismiss -= DirectTapOnDismiss;
+		DirectTapPluginAndroid.isQuitOnShowNotPossible -= HandleDirectTapOnShowNotPossible;
 		DirectTapPluginAndroid.onReceiveAds -= DirectTapOnReceiveAds;
 		DirectTapPluginAndroid.onFailedToReceiveAds -= DirectTapOnFailedToReceiveAds;
 	}
