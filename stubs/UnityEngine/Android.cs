@@ -17,7 +17,7 @@ namespace UnityEngine
 		public static int AttachCurrentThread() { return 0; }
 	}
 
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		protected readonly Type type;
 		readonly object instance;
@@ -28,6 +28,8 @@ namespace UnityEngine
 
 		public void Call(string methodName, params object[] args) { Invoke(instance, methodName, args); }
 		public T Call<T>(string methodName, params object[] args) { return (T)Invoke(instance, methodName, args); }
+		// No JNI reference stands behind a stand-in, so there is nothing to release.
+		public void Dispose() { }
 
 		protected static Type Find(string className)
 		{
