@@ -7,7 +7,7 @@ public class SeManager : MonoBehaviour {
 
     // Use this for initialization
 	void Start () {
-        if (PlayerPrefs.GetInt("SoundSettings", 0) == 0) {
+        if (PlayerPrefs.GetInt("SoundSettings", Define.SOUND_ON) == Define.SOUND_ON) {
             sound_flg = true;
         }else {
             sound_flg = false;
@@ -20,7 +20,7 @@ public class SeManager : MonoBehaviour {
 	}
 
     public void Play_One() {
-        if (PlayerPrefs.GetInt("SoundSettings", 0) == 0){
+        if (PlayerPrefs.GetInt("SoundSettings", Define.SOUND_ON) == Define.SOUND_ON){
             this.audio.PlayOneShot(audio_clip);  
         }
     }

@@ -68,7 +68,7 @@ public class TitleBase : MonoBehaviour {
 		// 初期設定
 		GameScenePosition = GameScene.transform.localPosition;
 		if(PlayerPrefs.GetInt("StartTitle", 0) == 1){
-			SceneState = 1;
+			SceneState = SCENE_RANKING;
 			GameScenePosition.x = FadePosition[SceneState];
 		}
 		FirstDialog.SetActive(false);
@@ -132,7 +132,7 @@ public class TitleBase : MonoBehaviour {
 	private void ClickGoGameScene() {
 		// SE
 		sound_manager.PlayOneShot(SoundManager.SE_PUSH);
-		Define.GAME_MODE = 0;
+		Define.GAME_MODE = Define.DEFINE_NORMAL_MODE;
 		// 初回ダイアログ
 		if(PlayerPrefs.GetInt("FirstPlay", 0) == 0){
 			FirstDialog.SetActive(true);
@@ -156,7 +156,7 @@ public class TitleBase : MonoBehaviour {
 	private void ClickGoGameSceneEasy() {
 		// SE
 		sound_manager.PlayOneShot(SoundManager.SE_PUSH);
-		Define.GAME_MODE = 2;
+		Define.GAME_MODE = Define.DEFINE_EASY_MODE;
 		// 初回ダイアログ
 		if(PlayerPrefs.GetInt("FirstPlay", 0) == 0){
 			FirstDialog.SetActive(true);
@@ -179,7 +179,7 @@ public class TitleBase : MonoBehaviour {
 	private void ClickGoGameSceneEx() {
 		// SE
 		sound_manager.PlayOneShot(SoundManager.SE_PUSH);
-		Define.GAME_MODE = 1;
+		Define.GAME_MODE = Define.DEFINE_EX_MODE;
 		// 初回ダイアログ
 		if(PlayerPrefs.GetInt("FirstPlay", 0) == 0){
 			FirstDialog.SetActive(true);
@@ -258,7 +258,7 @@ public class TitleBase : MonoBehaviour {
 		if(!world_ranking.SetRankingFlg){
 			if(Application.platform == RuntimePlatform.Android){   
 				//ランキング通信スタート
-				activity.Call("CallStartRanking",228);
+				activity.Call("CallStartRanking",Define.DEFINE_SERVER_KIND);
 			}
 		}
 		// Analytics

@@ -64,15 +64,15 @@ public class Result : MonoBehaviour
       activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
     }
 
-    if( Define.GAME_MODE == 0 )
+    if( Define.GAME_MODE == Define.DEFINE_NORMAL_MODE )
     {
       send_score_bt.SetActive(true);
     }
-    else if( Define.GAME_MODE == 2 )
+    else if( Define.GAME_MODE == Define.DEFINE_EASY_MODE )
     {
       send_score_bt.SetActive(false);
     }
-    else if( Define.GAME_MODE == 1 )
+    else if( Define.GAME_MODE == Define.DEFINE_EX_MODE )
     {
       send_score_bt.SetActive(false);
     }
@@ -177,20 +177,20 @@ public class Result : MonoBehaviour
 
     int score_calc = (int)(chalk_float + star_float + distance_float);
 
-    if( Define.GAME_MODE == 0)
+    if( Define.GAME_MODE == Define.DEFINE_NORMAL_MODE)
     {
       Ranking.NewRanking(score_calc);
 
-      if( score_calc > 10000 )
+      if( score_calc > Define.DEFINE_WHITE_MODE_POP_SCORE )
       {
         PlayerPrefs.SetInt("WhiteModePop",1);
       }
 
     }
-    else if( Define.GAME_MODE == 2 )
+    else if( Define.GAME_MODE == Define.DEFINE_EASY_MODE )
     {
     }
-    else if( Define.GAME_MODE == 1 )
+    else if( Define.GAME_MODE == Define.DEFINE_EX_MODE )
     {
     }
     else

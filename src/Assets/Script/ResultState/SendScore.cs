@@ -124,7 +124,7 @@ void ClickSendScoreSendBt()
     {
       if (language == "Japanese")
       {
-        activity.Call("CallSendScore", 228, "　名無し", (int)result.total_float);
+        activity.Call("CallSendScore", Define.DEFINE_SERVER_KIND, "　名無し", (int)result.total_float);
 
         if (NakamapUnity.NakamapIsReady())
         {
@@ -133,7 +133,7 @@ void ClickSendScoreSendBt()
       }
       else
       {
-        activity.Call("CallSendScore", 228, "　Nameless", (int)result.total_float);
+        activity.Call("CallSendScore", Define.DEFINE_SERVER_KIND, "　Nameless", (int)result.total_float);
 
         if (NakamapUnity.NakamapIsReady())
         {
@@ -143,7 +143,7 @@ void ClickSendScoreSendBt()
     }
     else
     {
-      activity.Call("CallSendScore", 228, "　" + inputNameStr, (int)result.total_float);
+      activity.Call("CallSendScore", Define.DEFINE_SERVER_KIND, "　" + inputNameStr, (int)result.total_float);
       if (NakamapUnity.NakamapIsReady())
       {
         NakamapUnity.NakamapSendRanking(this.name, "NakamapSendRankingCallback", "id", "ChalkCart", (int)result.total_float, false);

@@ -18,7 +18,7 @@ public class HelpScene : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-    if(title_base.SceneState == 3 )
+    if(title_base.SceneState == TitleBase.SCENE_HELP )
     {
       if( help_page_all.activeSelf == false)
       {

@@ -23,7 +23,7 @@ public class Ranking : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 
-   if(title_base.SceneState == 1 )
+   if(title_base.SceneState == TitleBase.SCENE_RANKING )
    {
       if( rank_data_list[0].gameObject.activeSelf == false)
       {

@@ -32,7 +32,7 @@ public class SoundBt : MonoBehaviour
 
    text_sound.text = string_text_sound;
 
-   if( PlayerPrefs.GetInt("SoundSettings", 0)== 0)
+   if( PlayerPrefs.GetInt("SoundSettings", Define.SOUND_ON) == Define.SOUND_ON)
    {
      text_on_off.text = string_text_on;
      sound_audio.Play();
@@ -46,15 +46,15 @@ public class SoundBt : MonoBehaviour
 
 void ClickSoundBt()
 {
- if( PlayerPrefs.GetInt("SoundSettings", 0) == 0)
+ if( PlayerPrefs.GetInt("SoundSettings", Define.SOUND_ON) == Define.SOUND_ON)
   {
-   PlayerPrefs.SetInt("SoundSettings",1);
+   PlayerPrefs.SetInt("SoundSettings",Define.SOUND_OFF);
    text_on_off.text = string_text_off;
    sound_audio.Stop();
   }
   else
   {
-   PlayerPrefs.SetInt("SoundSettings",0);
+   PlayerPrefs.SetInt("SoundSettings",Define.SOUND_ON);
    text_on_off.text = string_text_on;
    sound_audio.Play();
    sound_manager.PlayOneShot(SoundManager.SE_PUSH);
