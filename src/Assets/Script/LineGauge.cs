@@ -39,16 +39,14 @@ public class LineGauge : MonoBehaviour {
     /// 設置チェック(予定ポイントを計算したもの)
     /// </summary>
     public float CheckPoint (float point) {
-				float ret = PointSub - point;
-        return ret;
+        return PointSub - point;
     }
 		
 		/// <summary>
     /// 設置チェック
     /// </summary>
     public float CheckGauge (float point) {
-				float ret = Point - point;
-        return ret;
+        return Point - point;
     }
 		
 		/// <summary>

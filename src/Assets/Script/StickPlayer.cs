@@ -138,8 +138,7 @@ public class StickPlayer : MonoBehaviour {
 			max_speed = (int)Speed;
 		}
 		
-		float speed_temp = display_speed/10f; 
-		image_animator.ClipFps = speed_temp;
+		image_animator.ClipFps = display_speed/10f;
 		
 		//プレイヤーの位置による空気抵抗の変更
 		if(this.gameObject.transform.position.y < OldPosition.y - 1) {
@@ -240,15 +239,15 @@ public class StickPlayer : MonoBehaviour {
 	/// <param name="speed">移動値</param>
 	/// <param name="force_mode">移動値に対してどのような処理をするか</param>
 	public void PlayerMove (Vector3 speed,ForceMode force_mode) {
-		rigidbody.AddForce(new Vector3(speed.x, speed.y, speed.z), force_mode);
+		rigidbody.AddForce(speed, force_mode);
 	}
 	
 	/// <summary>
 	/// プレイヤーを止める
 	/// </summary>
 	public void PlayerStop (Vector3 speed) {
-		rigidbody.velocity = new Vector3(speed.x, speed.y, speed.z);
-		rigidbody.angularVelocity = new Vector3(speed.x, speed.y, speed.z);
+		rigidbody.velocity = speed;
+		rigidbody.angularVelocity = speed;
 	}
 	
 	/// <summary>

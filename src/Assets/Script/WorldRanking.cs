@@ -55,7 +55,7 @@ public class WorldRanking : MonoBehaviour {
 
 			string[] data = rank_item[my_rank_count].Split(' ');
 			if(language == "Japanese"){
-				rank_data_list[my_rank_count].SetRankData((my_rank_count + 1) + "位", "" + data[1], data[0] + "点");
+				rank_data_list[my_rank_count].SetRankData((my_rank_count + 1) + "位", data[1], data[0] + "点");
 			}else{
 				string num = "th";
 				if(my_rank_count == 0 || my_rank_count == 20 || my_rank_count == 30 || my_rank_count == 40 || my_rank_count == 50 || my_rank_count == 60 || my_rank_count == 70 || my_rank_count == 80 || my_rank_count == 90 || my_rank_count == 100 || my_rank_count == 120 || my_rank_count == 130 || my_rank_count == 140 || my_rank_count == 150 || my_rank_count == 160 || my_rank_count == 170 || my_rank_count == 180 || my_rank_count == 190){
@@ -67,7 +67,7 @@ public class WorldRanking : MonoBehaviour {
 				if(my_rank_count == 2 || my_rank_count == 22 || my_rank_count == 32 || my_rank_count == 42 || my_rank_count == 52 || my_rank_count == 62 || my_rank_count == 72 || my_rank_count == 82 || my_rank_count == 92 || my_rank_count == 102 || my_rank_count == 122 || my_rank_count == 132 || my_rank_count == 142 || my_rank_count == 152 || my_rank_count == 162 || my_rank_count == 172 || my_rank_count == 182 || my_rank_count == 192){
 					num = "rd";
 				}
-				rank_data_list[my_rank_count].SetRankData((my_rank_count + 1) + num, "" + data[1], data[0] + "pt");
+				rank_data_list[my_rank_count].SetRankData((my_rank_count + 1) + num, data[1], data[0] + "pt");
 			}
 			// ロード終了設定
 			SetRankingFlg = true;

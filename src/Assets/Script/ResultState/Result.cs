@@ -169,7 +169,7 @@ public class Result : MonoBehaviour
     chalk_float = (player.max_speed) * 10.0f;
     distance_float = ( int )touch_and_mouse.player.distance_max;
     star_float = score.score;
-    total_float = chalk_float + 0 + 0 ;
+    total_float = chalk_float;
 
     disp_chalk_plus = chalk_float/30f;
     disp_distance_plus = distance_float/30f;
